@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+
+public partial class ParticleSetting : MonoBehaviour
+{
+    /// <summary>
+    /// Intensity falls 0.5 per second; the object lives one second.
+    /// </summary>
+    public ParticleSetting()
+    {
+        LightIntensityMult = -0.5f;
+        LifeTime = 1;
+    }
+
+    public void Start()
+    {
+        timetemp = Time.time;
+
+        this.gameObject.transform.position = this.gameObject.transform.position +PositionOffset;
+
+        if (RandomRotation)
+        {
+            var rot = UnityEngine.Random.rotation.x;
+
+            Quaternion rotation = this.gameObject.transform.rotation;
+            rotation.x = rot;
+            this.gameObject.transform.rotation = rotation;
+
+            var rot1 = UnityEngine.Random.rotation.y;
+
+            Quaternion rotation1 = this.gameObject.transform.rotation;
+            rotation1.y = rot1;
+            this.gameObject.transform.rotation = rotation1;
+
+            var rot2 = UnityEngine.Random.rotation.z;
+
+            Quaternion rotation2 = this.gameObject.transform.rotation;
+            rotation2.z = rot2;
+            this.gameObject.transform.rotation = rotation2;
+        }
+
+    }
+
+    public void Update() {
+        // Strict check: spawned at 3.0 s with LifeTime 1, removal comes on the first frame after
+        // 4.0 s.
+        if (Time.time > timetemp+LifeTime) {
+            if (SpawnEnd)
+            {
+                var instSpawnEnd = Instantiate(SpawnEnd, transform.position, transform.rotation);
+            }
+
+            // Destroy is deferred to frame end, so the fade below still runs this frame.
+            Destroy(this.gameObject);
+        }
+
+        if (this.gameObject.GetComponent<Light>())
+            GetComponent<Light>().intensity = GetComponent<Light>().intensity + LightIntensityMult*Time.deltaTime;
+
+    }
+}
