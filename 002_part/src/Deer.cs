@@ -4,6 +4,8 @@ using UnityEngine;
 [Serializable]
 
 public partial class Deer : MonoBehaviour {
+    public Animator deer;
+
     public Deer() {
     }
 

@@ -5,6 +5,12 @@ using UnityEngine;
 
 public partial class ParticleSetting : MonoBehaviour
 {
+    public float LightIntensityMult, LifeTime;
+    public Vector3 PositionOffset;
+    public bool RandomRotation;
+    public GameObject SpawnEnd;
+    float timetemp;
+
     /// <summary>
     /// Intensity falls 0.5 per second; the object lives one second.
     /// </summary>
