@@ -18,14 +18,14 @@ public class audioscript : MonoBehaviour {
         audio.clip = audioClip[clip];
         audio.PlayOneShot(audio.clip, 0.8F);
     }
-    void OnDoSomeThing() {
+    void PlayRandomClip() {
 
         // The integer overload excludes the upper bound, so this gives 0 to 8.
         int ranClip = Random.Range(0, 9);
 
         PlaySound(ranClip);
     }
-    void YourFunctionName1()
+    void NextClip()
     {
         // Slot 8 wraps to 0. If one clip fills two slots, the first match in this chain wins. A
         // clip matching no slot plays nothing.
@@ -113,9 +113,9 @@ public class audioscript : MonoBehaviour {
     }
     void Start() {
         // Must run first because it sets audio, which the rotation reads.
-        OnDoSomeThing();
-        // Invoked by name, so renaming YourFunctionName1 silently stops the rotation. First call
+        PlayRandomClip();
+        // Invoked by name, so renaming NextClip silently stops the rotation. First call
         // comes at 90 s, then every 90 s.
-        InvokeRepeating("YourFunctionName1", 90, 90);
+        InvokeRepeating("NextClip", 90, 90);
     }
 }
