@@ -21,9 +21,7 @@ public class audioscript : MonoBehaviour {
     void PlayRandomClip() {
 
         // The integer overload excludes the upper bound, so this gives 0 to 8.
-        int ranClip = Random.Range(0, 9);
-
-        PlaySound(ranClip);
+        PlaySound(Random.Range(0, numClips));
     }
     void NextClip()
     {
