@@ -9,7 +9,7 @@ public partial class ParticleSetting : MonoBehaviour
     public Vector3 PositionOffset;
     public bool RandomRotation;
     public GameObject SpawnEnd;
-    float timetemp;
+    float spawnTime;
 
     /// <summary>
     /// Intensity falls 0.5 per second; the object lives one second.
@@ -22,7 +22,7 @@ public partial class ParticleSetting : MonoBehaviour
 
     public void Start()
     {
-        timetemp = Time.time;
+        spawnTime = Time.time;
 
         this.gameObject.transform.position = this.gameObject.transform.position +PositionOffset;
 
@@ -52,7 +52,7 @@ public partial class ParticleSetting : MonoBehaviour
     public void Update() {
         // Strict check: spawned at 3.0 s with LifeTime 1, removal comes on the first frame after
         // 4.0 s.
-        if (Time.time > timetemp+LifeTime) {
+        if (Time.time > spawnTime+LifeTime) {
             if (SpawnEnd)
             {
                 var instSpawnEnd = Instantiate(SpawnEnd, transform.position, transform.rotation);
