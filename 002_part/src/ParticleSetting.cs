@@ -28,22 +28,16 @@ public partial class ParticleSetting : MonoBehaviour
 
         if (RandomRotation)
         {
-            var rot = UnityEngine.Random.rotation.x;
-
             Quaternion rotation = this.gameObject.transform.rotation;
-            rotation.x = rot;
+            rotation.x = UnityEngine.Random.rotation.x;
             this.gameObject.transform.rotation = rotation;
 
-            var rot1 = UnityEngine.Random.rotation.y;
-
             Quaternion rotation1 = this.gameObject.transform.rotation;
-            rotation1.y = rot1;
+            rotation1.y = UnityEngine.Random.rotation.y;
             this.gameObject.transform.rotation = rotation1;
 
-            var rot2 = UnityEngine.Random.rotation.z;
-
             Quaternion rotation2 = this.gameObject.transform.rotation;
-            rotation2.z = rot2;
+            rotation2.z = UnityEngine.Random.rotation.z;
             this.gameObject.transform.rotation = rotation2;
         }
 
@@ -55,7 +49,7 @@ public partial class ParticleSetting : MonoBehaviour
         if (Time.time > spawnTime+LifeTime) {
             if (SpawnEnd)
             {
-                var instSpawnEnd = Instantiate(SpawnEnd, transform.position, transform.rotation);
+                Instantiate(SpawnEnd, transform.position, transform.rotation);
             }
 
             // Destroy is deferred to frame end, so the fade below still runs this frame.
